@@ -114,8 +114,8 @@ namespace Stone.Common
             {
                 DataSet ds = new DataSet();
                 ds.ReadXml(filename);
-                //::到根据name查询value
-                DataRow[] drows = ds.Tables[0].Select("[Name]='" + (name ?? "").Replace("'", "''") + "'");
+                //::到根据type和name查询value
+                DataRow[] drows = ds.Tables[0].Select("[Type] = '" + (type ?? "").Replace("'", "''") + "' and [Name]='" + (name ?? "").Replace("'", "''") + "'");
                 if (drows.Length > 0) OutValue = drows[0]["Value"].ToString();
             }
             catch { }

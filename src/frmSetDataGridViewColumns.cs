@@ -132,10 +132,10 @@ namespace Stone.Common
                 if (dgrdView.Columns[i].Name != "ID")
                 {
                     //从Appconfig.ini读取值
-                    string s = MyAppconfigGridViewState.ReadValue(TableName, dgrdView.Columns[i].Name);
-                    // Convert.ToBoolean takes "True" or "False" in any case and throws
-                    // FormatException on other text. The exception reaches the caller.
-                    dgrdView.Columns[i].Visible = Convert.ToBoolean(s);
+                    string s = MyAppconfigGridViewState.ReadValue("GridColsSet", TableName + "_v_" + dgrdView.Columns[i].Name);
+                    // A column with no stored value keeps the visibility it already has.
+                    if (s != "")
+                        dgrdView.Columns[i].Visible = Convert.ToBoolean(s);
                 }
             }
         }

@@ -1,0 +1,38 @@
+using System.IO;
+using System.Text;
+
+namespace Stone.Common.Biz
+{
+    /// <summary>
+    /// MD5 哈希串
+    /// </summary>
+    internal class MD5
+    {
+        /// <summary>
+        /// 字符串(Encoding.Default 字节)的MD5哈希串，32位小写16进制
+        /// </summary>
+        internal static string MDString(string str)
+        {
+            return ToHex(Encoding.Default.GetBytes(str));
+        }
+
+        /// <summary>
+        /// 文件内容的MD5哈希串，32位小写16进制
+        /// </summary>
+        internal static string MDFile(string fileName)
+        {
+            return ToHex(File.ReadAllBytes(fileName));
+        }
+
+        private static string ToHex(byte[] data)
+        {
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+                StringBuilder sb = new StringBuilder();
+                foreach (byte b in md5.ComputeHash(data))
+                    sb.Append(b.ToString("x2"));
+                return sb.ToString();
+            }
+        }
+    }
+}
