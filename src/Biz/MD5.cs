@@ -13,7 +13,7 @@ namespace Stone.Common.Biz
         /// </summary>
         internal static string MDString(string str)
         {
-            return ToHex(Encoding.Default.GetBytes(str));
+            return MD5Hex(Encoding.Default.GetBytes(str));
         }
 
         /// <summary>
@@ -21,10 +21,10 @@ namespace Stone.Common.Biz
         /// </summary>
         internal static string MDFile(string fileName)
         {
-            return ToHex(File.ReadAllBytes(fileName));
+            return MD5Hex(File.ReadAllBytes(fileName));
         }
 
-        private static string ToHex(byte[] data)
+        private static string MD5Hex(byte[] data)
         {
             using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
             {
