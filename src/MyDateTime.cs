@@ -60,7 +60,7 @@ namespace Stone.Common
             if (dType == MyDateTimeType.Date)
                 strDataTime = Year + "-" + Month + "-" + Day;
             //080702
-            if (dType == MyDateTimeType.Date2)
+            if (dType == MyDateTimeType.Date1)
                 strDataTime = Year.Substring(2, 2) + Month + Day;
             //08/07/02
             if (dType == MyDateTimeType.Date3)

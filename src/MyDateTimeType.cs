@@ -14,6 +14,8 @@ namespace Stone.Common
         /// <summary>2008-07-02</summary>
         Date,
         /// <summary>080702</summary>
+        Date1,
+        /// <summary>07.02.2008</summary>
         Date2,
         /// <summary>08/07/02</summary>
         Date3,

@@ -146,7 +146,7 @@ namespace Stone.Common
         {
             string tempstr = "";
             //保留两位小数（遵循四舍五入原则） 
-            tempstr = Convert.ToString(Math.Round(d, 2, MidpointRounding.AwayFromZero));
+            tempstr = Math.Round(d, 2, MidpointRounding.AwayFromZero).ToString("0.00");
             return tempstr;
         }
 

@@ -77,8 +77,9 @@ namespace Stone.Common
                 }
             }
             // Setting this index raises c_fields1_SelectedIndexChanged, which enables the first
-            // row's operator and value boxes along with the second row.
-            c_fields1.SelectedIndex = 1;
+            // row's operator and value boxes along with the second row. A grid with no visible
+            // column leaves only "无", which is selected instead.
+            c_fields1.SelectedIndex = c_fields1.Items.Count > 1 ? 1 : 0;
             c_operator1.SelectedIndex = 0;
         }
         #endregion

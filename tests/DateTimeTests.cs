@@ -12,7 +12,8 @@ namespace Stone.Common.Tests
             Assert.Equal("2008-07-02 09:03:05", MyDateTime.Format(t, MyDateTimeType.DateTime));
             Assert.Equal("2008-07-02 09:03:05", MyDateTime.Format(t, MyDateTimeType.DateTime3));
             Assert.Equal("2008-07-02", MyDateTime.Format(t, MyDateTimeType.Date));
-            Assert.Equal("080702", MyDateTime.Format(t, MyDateTimeType.Date2));
+            Assert.Equal("080702", MyDateTime.Format(t, MyDateTimeType.Date1));
+            Assert.Equal("07.02.2008", MyDateTime.Format(t, MyDateTimeType.Date2));
             Assert.Equal("08/07/02", MyDateTime.Format(t, MyDateTimeType.Date3));
             Assert.Equal("07.02.2008 09.03", MyDateTime.Format(t, MyDateTimeType.DateTime2));
             Assert.Equal("09:03:05", MyDateTime.Format(t, MyDateTimeType.Time));

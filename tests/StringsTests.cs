@@ -32,6 +32,7 @@ namespace Stone.Common.Tests
             Assert.Equal("12**", MyStrings.PadRightString("12", '*', 4));
             Assert.Equal("a''b", MyStrings.GetString("a'b"));
             Assert.Equal("2.35", MyStrings.FormatPrice(2.345m));
+            Assert.Equal("1.50", MyStrings.FormatPrice(1.5m));
             Assert.Equal("123", MyStrings.GetNumber("A1-2b3"));
             Assert.Equal(new[] { "a", "b", "c" }, MyStrings.split("a1b22c", "[0-9]+"));
             byte[] bytes = MyStrings.MyHexStringToByteArray("0f ff");
